@@ -9,7 +9,6 @@ using RadiusNetworks.IBeaconAndroid;
 using System.Linq;
 using Android.Content.PM;
 using Android.Support.V4.App;
-using Android.Graphics.Drawables;
 using Android.Media;
 using Android.Net;
 using Android.Webkit;
@@ -17,16 +16,15 @@ using TalteZa.Common.Models.Models;
 using LoyaltyApp.Common;
 using LoyaltyApp.Droid.Fragments;
 using Appracatappra.ActionComponents.ActionTray;
-using LoyaltyApp.PlatformIfc;
 using LoyaltyApp.Droid.Utils;
 using LoyaltyApp.AppSettings;
+using talreDex = LoyaltyApp.AppSettings.talreDex;
 using LoyaltyApp.Common.Database.Droid;
 using ZXing.Mobile;
 using Android.Gms.Common;
 using Firebase.Messaging;
 using Firebase.Iid;
 using FortySevenDeg.SwipeListView;
-using LoyaltyApp.Models;
 using System.Runtime.CompilerServices;
 
 namespace LoyaltyApp.Droid
@@ -143,6 +141,7 @@ namespace LoyaltyApp.Droid
 			bottomTray.Visibility = ViewStates.Invisible;
 
 			_iBeaconManager.Bind(this);
+			_monitorNotifier.EnterRegionComplete += EnteredRegion;
 			_rangeNotifier.DidRangeBeaconsInRegionComplete += RangingBeaconsInRegion;
 
 			NetworkInfo netInfo = ((ConnectivityManager)GetSystemService(Context.ConnectivityService)).ActiveNetworkInfo;
@@ -193,6 +192,7 @@ namespace LoyaltyApp.Droid
 		protected override void OnResume()
 		{
 			base.OnResume();
+			_paused = false;
 			talreDex.Item.CurrentActivity = this;
 
 			var badge = FindViewById<TextView>(2131427357);

@@ -8,7 +8,7 @@ namespace LoyaltyApp.Droid
     {
         public static IEnumerable<MessageModel> GetDogData()
         {
-            return Database.GetAllMessages("noorderlichtmessages.db");
+            return Database.GetAllMessages("westenmessages.db");
 
         }
     }

@@ -4,25 +4,20 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
 using Android.Net;
-using Android.Net.Wifi;
 using Android.OS;
 using Android.Util;
 using Android.Runtime;
 using Android.Views;
-using Android.Text.Format;
 using Android.Webkit;
 using Android.Widget;
 using Java.Lang;
 using LoyaltyApp.Common;
 using LoyaltyApp.Droid.Fragments;
 using LoyaltyApp.Droid.Utils;
-using Android.Provider;
 using Appracatappra.ActionComponents.ActionTray;
-using Com.Syncfusion.SfBarcode;
 
 namespace LoyaltyApp.Droid
 {
-    using Java.IO;
     using System.Linq;
     using TalteZa.Common.Models.Models;
 
@@ -304,7 +299,7 @@ namespace LoyaltyApp.Droid
                 alert.Show();
                 return;
             }
-            else if (user.fault_code == 401)
+            else if (reply.fault_code == 401)
             {
                 AppSettings.talreDex.Item.UserLoggedIn = false;
                 var alert = new AlertDialog.Builder(this).Create();

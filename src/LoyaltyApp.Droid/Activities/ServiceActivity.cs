@@ -5,7 +5,6 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
 using Android.Net;
-using Android.Net.Wifi;
 using Android.OS;
 using Android.Util;
 using Android.Views;

@@ -4,7 +4,6 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
 using Android.Net;
-using Android.Net.Wifi;
 using Android.OS;
 using Android.Runtime;
 using Android.Util;
@@ -12,7 +11,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Webkit;
 using Appracatappra.ActionComponents.ActionTray;
-using LoyaltyApp.Common.Enums.Enums;
 using LoyaltyApp.Droid.Fragments;
 using LoyaltyApp.Droid.Utils;
 

@@ -6,9 +6,7 @@ using Android.Runtime;
 using Android.Views;
 using Appracatappra.ActionComponents.ActionTray;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.Support.V4.App;
-using Android.Support.V4.Widget;
 using Android.Widget;
 
 namespace LoyaltyApp.Droid.Fragments

@@ -3,8 +3,6 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 
-using Android.Provider;
-using Android.Telephony;
 using Android.Views;
 using Android.Widget;
 

@@ -26,6 +26,8 @@ namespace LoyaltyApp.Droid {
 			private Array() {
 			}
 			
+			public const int country = 2131492865;
+			
 			public const int planets_array = 2131492864;
 		}
 		
@@ -328,7 +330,7 @@ namespace LoyaltyApp.Droid {
 			
 			public const int iBeacon = 2130837543;
 			
-			public const int icon = 2130837544;
+			public const int Icon = 2130837544;
 			
 			public const int line = 2130837545;
 			
@@ -394,6 +396,8 @@ namespace LoyaltyApp.Droid {
 			
 			public const int action_text = 2131427423;
 			
+			public const int action_tray = 2131427488;
+			
 			public const int actions = 2131427438;
 			
 			public const int adjust_height = 2131427334;
@@ -408,31 +412,55 @@ namespace LoyaltyApp.Droid {
 			
 			public const int barcodeLayout = 2131427394;
 			
+			public const int BarcodeLayout = 2131427489;
+			
 			public const int blocking = 2131427344;
 			
 			public const int both = 2131427348;
+			
+			public const int Bottom = 2131427490;
+			
+			public const int bottom_tray = 2131427506;
+			
+			public const int bottomContainer = 2131427505;
 			
 			public const int bottomLayoutCenter = 2131427358;
 			
 			public const int bottomLayoutRight = 2131427355;
 			
+			public const int BottomTray = 2131427491;
+			
+			public const int bottomtray = 2131427507;
+			
+			public const int btnApplyChanges = 2131427508;
+			
 			public const int btnCancel = 2131427368;
 			
 			public const int btnCard = 2131427389;
+			
+			public const int BtnCard = 2131427492;
 			
 			public const int btnChangePassword = 2131427471;
 			
 			public const int btnChangePwd = 2131427367;
 			
+			public const int BtnChangePwd = 2131427493;
+			
 			public const int btnClose = 2131427380;
 			
 			public const int btnEmail = 2131427483;
+			
+			public const int btnInlogCode = 2131427509;
+			
+			public const int btnIntro = 2131427510;
 			
 			public const int btnLogCode = 2131427386;
 			
 			public const int btnLogin = 2131427384;
 			
 			public const int btnMenu = 2131427390;
+			
+			public const int BtnMenu = 2131427494;
 			
 			public const int btnPhone = 2131427480;
 			
@@ -442,9 +470,17 @@ namespace LoyaltyApp.Droid {
 			
 			public const int btnYep = 2131427388;
 			
+			public const int CallButton = 2131427495;
+			
 			public const int cancel_action = 2131427425;
 			
+			public const int CardButton = 2131427496;
+			
+			public const int cardscanButton = 2131427511;
+			
 			public const int cbRemember = 2131427385;
+			
+			public const int checkBoxPassword = 2131427512;
 			
 			public const int choice = 2131427351;
 			
@@ -466,7 +502,45 @@ namespace LoyaltyApp.Droid {
 			
 			public const int editTxtOpen = 2131427476;
 			
+			public const int EmailButton = 2131427497;
+			
 			public const int end_padder = 2131427440;
+			
+			public const int etBitrhDateDay = 2131427513;
+			
+			public const int etBitrhDateMonth = 2131427514;
+			
+			public const int etBitrhDateYear = 2131427515;
+			
+			public const int etCity = 2131427516;
+			
+			public const int etconfirmnewpassword = 2131427528;
+			
+			public const int etEmail = 2131427517;
+			
+			public const int etFirstName = 2131427518;
+			
+			public const int etInsert = 2131427519;
+			
+			public const int etIntroText = 2131427520;
+			
+			public const int etLastName = 2131427521;
+			
+			public const int etMobile = 2131427522;
+			
+			public const int etnewpassword = 2131427529;
+			
+			public const int etNumber = 2131427523;
+			
+			public const int etoldpassword = 2131427530;
+			
+			public const int etPassword = 2131427524;
+			
+			public const int etStreet = 2131427525;
+			
+			public const int etUsername = 2131427526;
+			
+			public const int etZip = 2131427527;
 			
 			public const int example_lv_list = 2131427418;
 			
@@ -474,7 +548,13 @@ namespace LoyaltyApp.Droid {
 			
 			public const int forever = 2131427345;
 			
+			public const int fragmentContainer = 2131427531;
+			
 			public const int front = 2131427419;
+			
+			public const int gdVersion = 2131427532;
+			
+			public const int getExchangeText = 2131427533;
 			
 			public const int icon = 2131427435;
 			
@@ -522,6 +602,8 @@ namespace LoyaltyApp.Droid {
 			
 			public const int light = 2131427342;
 			
+			public const int line = 2131427534;
+			
 			public const int line1 = 2131427328;
 			
 			public const int line3 = 2131427329;
@@ -548,6 +630,12 @@ namespace LoyaltyApp.Droid {
 			
 			public const int media_actions = 2131427427;
 			
+			public const int MenuButton = 2131427498;
+			
+			public const int message_badge = 2131427535;
+			
+			public const int MessageButton = 2131427499;
+			
 			public const int none = 2131427336;
 			
 			public const int normal = 2131427347;
@@ -558,9 +646,17 @@ namespace LoyaltyApp.Droid {
 			
 			public const int notification_main_column_container = 2131427429;
 			
+			public const int oderdetail_layout = 2131427536;
+			
+			public const int OpeningTime = 2131427500;
+			
 			public const int orderdetaillist = 2131427442;
 			
 			public const int orderlist = 2131427441;
+			
+			public const int orders_listview = 2131427537;
+			
+			public const int PersonalBadge = 2131427501;
 			
 			public const int reveal = 2131427353;
 			
@@ -570,13 +666,21 @@ namespace LoyaltyApp.Droid {
 			
 			public const int right_side = 2131427431;
 			
+			public const int right_tray = 2131427538;
+			
+			public const int RightTray = 2131427502;
+			
 			public const int scrollView1 = 2131427453;
 			
 			public const int spinner = 2131427465;
 			
+			public const int spinner1 = 2131427539;
+			
 			public const int standard = 2131427338;
 			
 			public const int status_bar_latest_event_content = 2131427426;
+			
+			public const int SwGender = 2131427503;
 			
 			public const int switchGender = 2131427455;
 			
@@ -585,6 +689,8 @@ namespace LoyaltyApp.Droid {
 			public const int text = 2131427331;
 			
 			public const int text2 = 2131427332;
+			
+			public const int textView = 2131427540;
 			
 			public const int textView1 = 2131427451;
 			
@@ -612,6 +718,8 @@ namespace LoyaltyApp.Droid {
 			
 			public const int trayRight = 2131427392;
 			
+			public const int TrendWebview = 2131427504;
+			
 			public const int txt1 = 2131427395;
 			
 			public const int txt2 = 2131427398;
@@ -630,11 +738,11 @@ namespace LoyaltyApp.Droid {
 			
 			public const int txtAmount = 2131427445;
 			
-			public const int txtBadge = 2131427357;
+			public const int BadgeText = 2131427357;
 			
-			public const int txtBottomRow1 = 2131427359;
+			public const int bottomRow1 = 2131427359;
 			
-			public const int txtBottomRow2 = 2131427360;
+			public const int bottomRow2 = 2131427360;
 			
 			public const int txtCity = 2131427464;
 			
@@ -652,11 +760,15 @@ namespace LoyaltyApp.Droid {
 			
 			public const int txtIntro = 2131427378;
 			
+			public const int txtKorting = 2131427541;
+			
 			public const int txtLastname = 2131427456;
 			
 			public const int txtMobilePhone = 2131427470;
 			
 			public const int TxtMonth = 2131427467;
+			
+			public const int txtNaam = 2131427542;
 			
 			public const int txtNumber = 2131427461;
 			
@@ -668,11 +780,15 @@ namespace LoyaltyApp.Droid {
 			
 			public const int txtPassword2 = 2131427366;
 			
+			public const int txtPrijs = 2131427543;
+			
 			public const int txtStore = 2131427449;
 			
 			public const int txtStreet = 2131427460;
 			
 			public const int txtTitle = 2131427444;
+			
+			public const int txtType = 2131427544;
 			
 			public const int txtUserId = 2131427382;
 			
@@ -682,21 +798,21 @@ namespace LoyaltyApp.Droid {
 			
 			public const int txtZip = 2131427463;
 			
-			public const int txtsub1 = 2131427396;
+			public const int txt1Sub = 2131427396;
 			
-			public const int txtsub2 = 2131427399;
+			public const int txt2Sub = 2131427399;
 			
-			public const int txtsub3 = 2131427402;
+			public const int txt3Sub = 2131427402;
 			
-			public const int txtsub4 = 2131427405;
+			public const int txt4Sub = 2131427405;
 			
-			public const int txtsub5 = 2131427408;
+			public const int txt5Sub = 2131427408;
 			
-			public const int txtsub6 = 2131427411;
+			public const int txt6Sub = 2131427411;
 			
-			public const int txtsub7 = 2131427414;
+			public const int txt7Sub = 2131427414;
 			
-			public const int txtsub8 = 2131427417;
+			public const int txt8Sub = 2131427417;
 			
 			public const int webLayout = 2131427375;
 			
@@ -740,7 +856,7 @@ namespace LoyaltyApp.Droid {
 			
 			public const int Main = 2130903044;
 			
-			public const int MenuFragment = 2130903045;
+			public const int fragment_menu = 2130903045;
 			
 			public const int Message = 2130903046;
 			
@@ -786,11 +902,11 @@ namespace LoyaltyApp.Droid {
 			
 			public const int Personal = 2130903067;
 			
-			public const int popup = 2130903068;
+			public const int Popup = 2130903068;
 			
-			public const int Service = 2130903069;
+			public const int ServiceActivity = 2130903069;
 			
-			public const int Trend = 2130903070;
+			public const int TrendActivity = 2130903070;
 			
 			public const int zxingscanneractivitylayout = 2130903071;
 			
@@ -908,6 +1024,8 @@ namespace LoyaltyApp.Droid {
 			
 			public const int loading = 2131034172;
 			
+			public const int message = 2131034175;
+			
 			public const int milliseconds = 2131034163;
 			
 			public const int mode = 2131034150;
@@ -917,6 +1035,8 @@ namespace LoyaltyApp.Droid {
 			public const int newTag = 2131034173;
 			
 			public const int nologincode = 2131034143;
+			
+			public const int notification_title = 2131034176;
 			
 			public const int ok = 2131034167;
 			

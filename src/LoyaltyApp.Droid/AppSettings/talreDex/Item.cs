@@ -5,7 +5,7 @@ using Android.Content;
 using Android.Widget;
 using FortySevenDeg.SwipeListView;
 using LoyaltyApp.Droid;
-using TwoFactors.Common.Models.Models;
+using TalteZa.Common.Models.Models;
 
 namespace LoyaltyApp.AppSettings.talreDex
 {
