@@ -22,6 +22,15 @@ public class BeaconTests : DeviceTest
     }
 
     [Fact]
+    public void A_beacon_after_viewing_an_order_still_stores_its_message()
+    {
+        LogIn();
+        var screen = Do("tap btnMenu", "tap txt3", "row orderlist 0", "beacon 1 1 -60 near");
+        Assert.DoesNotContain("error", screen);
+        Assert.Contains("text TextView: Welkom bij van Westen!", Do("back", "back", "tap MessageButton"));
+    }
+
+    [Fact]
     public void The_same_beacon_at_the_same_distance_acts_once()
     {
         LogIn();

@@ -70,8 +70,6 @@ namespace LoyaltyApp.Droid
             _rightTray.appearance.background = Android.Graphics.Color.White;
             _rightTray.orientation = UIActionTrayOrientation.Right;
 
-            AppSettings.talreDex.Item.MessageContext = this;
-
             _swipeListView = FindViewById<SwipeListView>(Resource.Id.orders_listview);
             AppSettings.talreDex.Item.Appcontext = this;
 

@@ -1,7 +1,6 @@
 // Stand-in for Firebase messaging and instance id: no push service is reached; the instance id is
-// made on the device and topics are only noted.
+// made on the device, and subscribing to a topic sends nothing.
 using System;
-using System.Collections.Generic;
 
 namespace Firebase.Iid
 {
@@ -17,10 +16,8 @@ namespace Firebase.Messaging
 {
     public class FirebaseMessaging
     {
-        readonly HashSet<string> topics = new HashSet<string>();
-
         public static FirebaseMessaging Instance { get; } = new FirebaseMessaging();
 
-        public void SubscribeToTopic(string topic) => topics.Add(topic);
+        public void SubscribeToTopic(string topic) { }
     }
 }

@@ -27,9 +27,7 @@ namespace RadiusNetworks.IBeaconAndroid
 
     public class Region
     {
-        public Region(string uniqueId, string proximityUuid, int? major, int? minor) { UniqueId = uniqueId; }
-
-        public string UniqueId { get; }
+        public Region(string uniqueId, string proximityUuid, int? major, int? minor) { }
     }
 
     public class IBeacon

@@ -111,7 +111,7 @@ namespace Android.App
             {
                 var container = activity.FindViewById<ViewGroup>(containerViewId);
                 if (replace)
-                    container.RemoveAllViews();
+                    container.Children.Clear();
                 fragment.Activity = activity;
                 container.AddView(fragment.OnCreateView(activity.LayoutInflater, container, null));
             });
@@ -159,7 +159,7 @@ namespace Android.App
         }
     }
 
-    public enum PendingIntentFlags { UpdateCurrent = 0x8000000 }
+    public enum PendingIntentFlags { UpdateCurrent }
 
     public class PendingIntent : Java.Lang.Object
     {

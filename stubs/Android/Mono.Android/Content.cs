@@ -40,7 +40,7 @@ namespace Android.Content
 
     public enum FileCreationMode { Private }
 
-    public enum ActivityFlags { ReorderToFront = 0x20000 }
+    public enum ActivityFlags { ReorderToFront }
 
     public class DialogClickEventArgs : EventArgs { }
 

@@ -44,7 +44,7 @@ namespace Android.OS
 {
     public class Bundle { }
 
-    public enum BuildVersionCodes { M = 23 }
+    public enum BuildVersionCodes { M }
 
     public static class Build
     {
@@ -83,12 +83,9 @@ namespace Android.Graphics
 {
     public struct Color
     {
-        public Color(int r, int g, int b, int a) { R = (byte)r; G = (byte)g; B = (byte)b; A = (byte)a; }
+        readonly int argb;
 
-        public byte R { get; }
-        public byte G { get; }
-        public byte B { get; }
-        public byte A { get; }
+        public Color(int r, int g, int b, int a) { argb = a << 24 | r << 16 | g << 8 | b; }
 
         public static Color White => new Color(255, 255, 255, 255);
         public static Color Black => new Color(0, 0, 0, 255);

@@ -11,11 +11,11 @@ namespace Android.Views
 {
     public enum ViewStates { Visible, Invisible, Gone }
 
-    public enum WindowFeatures { NoTitle = 1 }
+    public enum WindowFeatures { NoTitle }
 
-    public enum SoftInput { StateHidden = 2 }
+    public enum SoftInput { StateHidden }
 
-    public enum Keycode { Back = 4 }
+    public enum Keycode { Back }
 
     public class KeyEvent { }
 
@@ -31,7 +31,7 @@ namespace Android.Views
         public View(Context context = null) { Context = context; }
 
         public Context Context { get; internal set; }
-        public int Id { get; set; }
+        internal int Id { get; set; }
         public ViewStates Visibility { get; set; }
         public object WindowToken => this;
 
@@ -58,8 +58,6 @@ namespace Android.Views
         internal readonly List<View> Children = new List<View>();
 
         public void AddView(View child) => Children.Add(child);
-
-        public void RemoveAllViews() => Children.Clear();
 
         internal override View Find(int id) => base.Find(id) ?? Children.Select(child => child.Find(id)).FirstOrDefault(view => view != null);
     }
