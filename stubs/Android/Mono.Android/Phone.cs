@@ -46,7 +46,7 @@ namespace StandIn
         }
 
         public static Phone Current { get; private set; }
-        public static XDocument Manifest => XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Properties", "AndroidManifest.xml"));
+        public static XDocument Manifest { get; } = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Properties", "AndroidManifest.xml"));
         public static string DataFolder => Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
 
         public bool Network { get; set; } = true;
