@@ -21,7 +21,7 @@ public class PersonalTests : DeviceTest
         screen = Do("type etCity Groningen", "select spinner1 0", "tap SwGender", "tap btnApplyChanges");
         Assert.Contains("Gegevens zijn succesvol opgeslagen.", screen);
 
-        screen = Do("press Sluiten", "back", "tap txt2");
+        screen = Do("press Sluiten", "back", "tap btnMenu", "tap txt2");
         Assert.Contains("etCity EditText: Groningen", screen);
         Assert.Contains("spinner1 Spinner: België", screen);
         Assert.Contains("SwGender Switch: [x]", screen);

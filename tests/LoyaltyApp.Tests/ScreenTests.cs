@@ -22,6 +22,16 @@ public class ScreenTests : DeviceTest
     }
 
     [Fact]
+    public void A_menu_entry_closes_the_menu_it_sits_in()
+    {
+        LogIn();
+        Assert.DoesNotContain("RightTray", Do("tap btnMenu", "tap txt4", "tap MenuButton", "tap txt7", "back"));
+        Assert.DoesNotContain("trayRight", Do("back"));
+        Assert.Contains("trayRight", Do("tap btnMenu"));
+        Assert.DoesNotContain("trayRight", Do("tap txt1"));
+    }
+
+    [Fact]
     public void Service_screen_calls_and_mails_the_shop_and_its_menu_leads_home()
     {
         LogIn();
@@ -56,6 +66,6 @@ public class ScreenTests : DeviceTest
         LogIn();
         Do("tap btnMenu", "network off");
         Assert.Contains("Er is geen verbinding met internet", Do("tap txt7"));
-        Assert.Contains("Er is geen verbinding met internet", Do("press Ok", "back", "tap txt3"));
+        Assert.Contains("Er is geen verbinding met internet", Do("press Ok", "back", "tap btnMenu", "tap txt3"));
     }
 }

@@ -145,7 +145,7 @@ namespace LoyaltyApp.Droid.Fragments
             Intent intent;
             if (this.Activity.Class.SimpleName.ToLower() == "mainactivity")
             {
-                UIActionTray actionTray = this.Activity.FindViewById<UIActionTray>(Resource.Id.action_tray);
+                UIActionTray actionTray = view.Parent as UIActionTray;
                 if (actionTray != null)
                 {
                     actionTray.Visibility = (actionTray.Visibility == ViewStates.Visible ? ViewStates.Gone : ViewStates.Visible);
@@ -173,7 +173,7 @@ namespace LoyaltyApp.Droid.Fragments
 
         private void CloseMenu()
         {
-            UIActionTray actionTray = this.Activity.FindViewById<UIActionTray>(Resource.Id.action_tray);
+            UIActionTray actionTray = view.Parent as UIActionTray;
             if (actionTray != null)
             {
                 actionTray.Visibility = (actionTray.Visibility == ViewStates.Visible ? ViewStates.Gone : ViewStates.Visible);

@@ -396,8 +396,6 @@ namespace LoyaltyApp.Droid {
 			
 			public const int action_text = 2131427423;
 			
-			public const int action_tray = 2131427488;
-			
 			public const int actions = 2131427438;
 			
 			public const int adjust_height = 2131427334;

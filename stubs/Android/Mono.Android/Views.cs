@@ -19,6 +19,8 @@ namespace Android.Views
 
     public class KeyEvent { }
 
+    public interface IViewParent { }
+
     public class Window
     {
         public bool RequestFeature(WindowFeatures featureId) => true;
@@ -33,6 +35,7 @@ namespace Android.Views
         public Context Context { get; internal set; }
         internal int Id { get; set; }
         public ViewStates Visibility { get; set; }
+        public IViewParent Parent { get; internal set; }
         public object WindowToken => this;
 
         public event EventHandler Click;
@@ -51,13 +54,17 @@ namespace Android.Views
         internal virtual string Show() => null;
     }
 
-    public class ViewGroup : View
+    public class ViewGroup : View, IViewParent
     {
         public ViewGroup(Context context = null) : base(context) { }
 
         internal readonly List<View> Children = new List<View>();
 
-        public void AddView(View child) => Children.Add(child);
+        public void AddView(View child)
+        {
+            child.Parent = this;
+            Children.Add(child);
+        }
 
         internal override View Find(int id) => base.Find(id) ?? Children.Select(child => child.Find(id)).FirstOrDefault(view => view != null);
     }
