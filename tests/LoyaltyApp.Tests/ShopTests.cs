@@ -37,7 +37,7 @@ public class ShopTests : DeviceTest
         Assert.Contains("camera: waiting", Do("tap cardscanButton"));
         var screen = Do("scan 8712345678906");
         Assert.Contains("Levi's 511 jeans blauw", screen);
-        Assert.Contains("verkoopprijs: 5995 /  speciale prijs: 4995", screen);
+        Assert.Contains($"verkoopprijs: {59.95m} /  speciale prijs: {49.95m}", screen);
 
         Assert.Contains("Geen product gevonden.", Do("press OK", "tap cardscanButton", "scan 4000000000000"));
         Assert.DoesNotContain("dialog", Do("press OK", "tap cardscanButton", "back"));
