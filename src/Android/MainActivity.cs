@@ -359,15 +359,18 @@ namespace LoyaltyApp.Droid
 					{
 						LoyaltyApp.AppSettings.talreDex.Item.UserLoggedIn = false;
 						
-						var alert = new Android.App.AlertDialog.Builder(this).Create();
-						alert.SetTitle("Melding");
-						alert.SetIcon(Android.Resource.Drawable.IcDialogAlert);
-						alert.SetMessage(string.Format("Je sessie is verlopen \n om veiligheidsredenen moet je opnieuw inloggen."));
-						alert.SetButton("Sluiten", (s, d) => {
-							Intent newIntent = new Intent(this, typeof(LoginActivity));
-							StartActivity(newIntent);
+						RunOnUiThread(delegate ()
+						{
+							var alert = new Android.App.AlertDialog.Builder(this).Create();
+							alert.SetTitle("Melding");
+							alert.SetIcon(Android.Resource.Drawable.IcDialogAlert);
+							alert.SetMessage(string.Format("Je sessie is verlopen \n om veiligheidsredenen moet je opnieuw inloggen."));
+							alert.SetButton("Sluiten", (s, d) => {
+								Intent newIntent = new Intent(this, typeof(LoginActivity));
+								StartActivity(newIntent);
+							});
+							alert.Show();
 						});
-						alert.Show();
 					}
 				}
 			}

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 
 using Android.App;
 using Android.Content.PM;
@@ -40,7 +41,7 @@ namespace LoyaltyApp.Droid
         }
 
         
-        private void BtnChangePwdClicked(object sender, EventArgs e)
+        private async void BtnChangePwdClicked(object sender, EventArgs e)
         {
             Boolean NewPwdOk = false;
 
@@ -92,7 +93,7 @@ namespace LoyaltyApp.Droid
                 
                 if (NewPwdOk == true)
                 {
-                    var wsstatus = Webservice.ChangePassword(OldPwd.Text, Pwd1.Text);
+                    var wsstatus = await Task.Run(() => Webservice.ChangePassword(OldPwd.Text, Pwd1.Text));
                     if (wsstatus != "SUCCESS")
                     {
                         if (Item.fault_code == 401)

@@ -9,6 +9,7 @@ using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
 using System;
+using System.Threading.Tasks;
 using LoyaltyApp.Common;
 using LoyaltyApp.Droid.Utils;
 using TalteZa.Common.Models.Models;
@@ -104,7 +105,7 @@ namespace LoyaltyApp.Droid
             Finish();
         }
 
-        private void BtnLoginClicked(object sender, EventArgs e)
+        private async void BtnLoginClicked(object sender, EventArgs e)
         {
             RunOnUiThread(() => Progress = ProgressDialog.Show(this, "", "Bezig met inloggen...", true));
             NetworkInfo networkInfo = ((ConnectivityManager)GetSystemService(ConnectivityService)).ActiveNetworkInfo;
@@ -130,12 +131,12 @@ namespace LoyaltyApp.Droid
                 AppSettings.talreDex.Item.IpAddress = "UNKOWN";
 
                 //Authenticate
-                LoyaltyApp.Common.Webservice.Authenticate(_username.Text, _password.Text);
+                await Task.Run(() => LoyaltyApp.Common.Webservice.Authenticate(_username.Text, _password.Text));
                 //Authentication is success, get userdetails
                 if (AppSettings.talreDex.Item.ReturnStatus.Equals("SUCCESS"))
                 {
                     AppSettings.talreDex.Item.fault_code = 0;
-                    UserModel user = LoyaltyApp.Common.Webservice.GetUser();
+                    UserModel user = await Task.Run(() => LoyaltyApp.Common.Webservice.GetUser());
                     AppSettings.talreDex.Item.Miles = user.Miles;
                     AppSettings.talreDex.Item.Givenname = user.Givenname;
                     AppSettings.talreDex.Item.Surname = user.Surname;

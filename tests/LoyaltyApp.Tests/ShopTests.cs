@@ -8,7 +8,8 @@ public class ShopTests : DeviceTest
     public void Orders_list_each_transaction_and_a_tap_shows_its_lines()
     {
         LogIn();
-        var screen = Do("tap btnMenu", "tap txt3");
+        // "screen" lays the rows out again, as scrolling does; a tap must still open one order, with its own lines.
+        var screen = Do("tap btnMenu", "tap txt3", "screen");
         Assert.Contains("row 0: line LinearLayout | txtType TextView: Aankoop in winkel | txtDate TextView: Datum: 02-11-2026 | txtPrijs TextView: € 79,85", screen);
         Assert.Contains("row 1: line LinearLayout | txtType TextView: Aankoop via webshop | txtDate TextView: Datum: 20-11-2026 | txtPrijs TextView: € 44,90", screen);
 
@@ -17,7 +18,8 @@ public class ShopTests : DeviceTest
         Assert.Contains("txtNaam TextView:  Levi's Jeans kleur: blauw maat: 32/34 | txtPrijs TextView: Bedrag: € 59,95 | txtKorting TextView: Korting: € 10,00", screen);
         Assert.Contains("txtNaam TextView:  Olymp Overhemd kleur: wit maat: M | txtPrijs TextView: Bedrag: € 29,90\n", screen);
 
-        screen = Do("back", "row orderlist 1");
+        Assert.StartsWith("[OrderActivity]", Do("back"));
+        screen = Do("row orderlist 1");
         Assert.Contains("txtNaam TextView:  Verzendkosten | txtPrijs TextView: Bedrag: € 4,95", screen);
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -103,7 +104,7 @@ namespace LoyaltyApp.Droid.Fragments
 			}
 		}
 
-		void HandleScanResult(Result result,View x)
+		async void HandleScanResult(Result result,View x)
 		{
 
 			var msg = "";
@@ -114,7 +115,7 @@ namespace LoyaltyApp.Droid.Fragments
 			//kijken of de barcode bestaat
 			var post = new BarcodeModel{ Barcode = result.ToString()};
 
-			var barcode = Common.Webservice.GetBarcode(post);
+			var barcode = await Task.Run(() => Common.Webservice.GetBarcode(post));
 
 			if (!string.IsNullOrEmpty(barcode.Description))
 			{

@@ -136,6 +136,9 @@ namespace LoyaltyApp.Droid
 
 			if (networkInfo != null && networkInfo.IsConnected)
 			{
+				// Made without a network, the screen is set up once the network is there.
+				if (_swipeListView == null)
+					SetUserInterface();
 				var orders = OrderDetail.GetTransactionDetailData(TransactionId,AppSettings.talreDex.Item.WebShop);
 				if(AppSettings.talreDex.Item.fault_code ==401)
 				{

@@ -1,8 +1,9 @@
 // Stand-in for Radius Networks' IBeaconAndroid: the manager connects its consumer on Bind, and hands
 // each beacon the device sees to the monitor notifier (first sighting in a monitored region) and to
-// the range notifier of each ranged region.
+// the range notifier of each ranged region, on the beacon service's own thread, as on Android.
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Android.Content;
 using StandIn;
 
@@ -70,11 +71,14 @@ namespace RadiusNetworks.IBeaconAndroid
                 return;
             // Distance in metres from the signal, for a beacon sending -59 dBm at one metre.
             var beacon = new IBeacon { Major = major, Minor = minor, Rssi = rssi, Proximity = proximity, Accuracy = Math.Pow(10, (-59 - rssi) / 20.0) };
-            foreach (var region in monitored.ToArray())
-                if (entered.Add(region))
-                    monitorNotifier?.DidEnterRegion(region);
-            foreach (var region in ranged.ToArray())
-                rangeNotifier?.DidRangeBeaconsInRegion(new List<IBeacon> { beacon }, region);
+            Task.Factory.StartNew(() =>
+            {
+                foreach (var region in monitored.ToArray())
+                    if (entered.Add(region))
+                        monitorNotifier?.DidEnterRegion(region);
+                foreach (var region in ranged.ToArray())
+                    rangeNotifier?.DidRangeBeaconsInRegion(new List<IBeacon> { beacon }, region);
+            }, TaskCreationOptions.LongRunning).Wait();
         }
     }
 }

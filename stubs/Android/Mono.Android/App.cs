@@ -127,7 +127,13 @@ namespace Android.App
         internal string Message = "";
         internal readonly List<(string Label, EventHandler<DialogClickEventArgs> Handler)> Buttons = new List<(string, EventHandler<DialogClickEventArgs>)>();
 
-        internal AlertDialog(Context context) { owner = (Activity)context; }
+        // As on Android, a dialog can only be made on the UI thread.
+        internal AlertDialog(Context context)
+        {
+            if (!Phone.Current.OnUiThread)
+                throw new InvalidOperationException("Can't create handler inside thread that has not called Looper.prepare()");
+            owner = (Activity)context;
+        }
 
         public class Builder
         {

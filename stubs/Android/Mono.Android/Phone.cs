@@ -1,6 +1,7 @@
 // The stand-in's host: one UI thread that plays the phone for the app. It keeps the activity stack,
-// runs work that Android does later from one queue, resolves the app's resources through its
-// Resource class, and takes the device's commands (see README), printing the screen after each.
+// runs work that Android does later from one queue (waiting for the app's async work to come back to
+// it), resolves the app's resources through its Resource class, and takes the device's commands (see
+// README), printing the screen after each.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -24,10 +25,11 @@ namespace StandIn
         readonly Assembly app;
         readonly Type resource;
         readonly List<Activity> stack = new List<Activity>();
-        readonly ConcurrentQueue<Action> later = new ConcurrentQueue<Action>();
+        readonly BlockingCollection<Action> later = new BlockingCollection<Action>();
         readonly List<string> log = new List<string>();
         readonly int uiThread = Environment.CurrentManagedThreadId;
         readonly UiContext context;
+        int working;
 
         public Phone(Assembly app)
         {
@@ -63,11 +65,13 @@ namespace StandIn
 
         public void Log(string line) => log.Add(line);
 
-        public void Post(Action action) => later.Enqueue(action);
+        public void Post(Action action) => later.Add(action);
+
+        internal bool OnUiThread => Environment.CurrentManagedThreadId == uiThread;
 
         public void RunOnUiThread(Action action)
         {
-            if (Environment.CurrentManagedThreadId == uiThread)
+            if (OnUiThread)
                 action();
             else
                 Post(action);
@@ -107,7 +111,8 @@ namespace StandIn
             try
             {
                 action();
-                while (later.TryDequeue(out var next))
+                // The app's async work under way comes back through the queue; the camera waits for the user.
+                while (later.TryTake(out var next, Volatile.Read(ref working) > 0 && Scan == null ? Timeout.Infinite : 0))
                     next();
             }
             catch (Exception e)
@@ -190,7 +195,7 @@ namespace StandIn
         void Row(string id, int position)
         {
             var list = (SwipeListView)Visible(id);
-            list.Adapter.GetView(position, null, list).PerformClick();
+            list.Rows[position].PerformClick();
         }
 
         void Press(string label)
@@ -232,9 +237,12 @@ namespace StandIn
                     var line = Describe(view);
                     if (line != null)
                         screen.AppendLine("  " + line);
-                    if (view is SwipeListView list && list.Adapter != null)
-                        for (var i = 0; i < list.Adapter.Count; i++)
-                            screen.AppendLine($"    row {i}: " + string.Join(" | ", Views(list.Adapter.GetView(i, null, list)).Select(Describe).Where(d => d != null)));
+                    if (view is SwipeListView list)
+                    {
+                        var rows = list.LayOut();
+                        for (var i = 0; i < rows.Count; i++)
+                            screen.AppendLine($"    row {i}: " + string.Join(" | ", Views(rows[i]).Select(Describe).Where(d => d != null)));
+                    }
                 }
                 foreach (var dialog in Top.Dialogs)
                     screen.AppendLine($"dialog \"{dialog.Title}\": {dialog.Message.Replace("\n", " / ")} " + string.Concat(dialog.Buttons.Select(b => $"[{b.Label}]")));
@@ -255,7 +263,8 @@ namespace StandIn
             return shown == null ? line : line + ": " + shown.Replace("\n", " / ");
         }
 
-        // Continuations of the app's awaits come back to the UI thread through the queue.
+        // Continuations of the app's awaits come back to the UI thread through the queue; an async void
+        // method of the app's counts as work under way until it ends.
         sealed class UiContext : SynchronizationContext
         {
             readonly Phone phone;
@@ -263,6 +272,10 @@ namespace StandIn
             public UiContext(Phone phone) { this.phone = phone; }
 
             public override void Post(SendOrPostCallback d, object state) => phone.Post(() => d(state));
+
+            public override void OperationStarted() => Interlocked.Increment(ref phone.working);
+
+            public override void OperationCompleted() => Interlocked.Decrement(ref phone.working);
         }
     }
 }

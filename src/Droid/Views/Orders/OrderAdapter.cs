@@ -16,6 +16,7 @@ namespace LoyaltyApp.Droid
 	{
 		public readonly List<Transaction> data;
 		readonly Activity context;
+		readonly Dictionary<View, EventHandler> clicks = new Dictionary<View, EventHandler>();
 
 		public OrderAdapter(Activity activity, IEnumerable<Transaction> speakers)
 		{
@@ -86,7 +87,6 @@ namespace LoyaltyApp.Droid
             txtType.Text = item.Cashier.ToLower().Contains("web") ? "Aankoop via webshop" : "Aankoop in winkel";
 
             var isWebshop = item.Cashier.ToLower().Contains("web") ? true : false;
-            AppSettings.talreDex.Item.WebShop = isWebshop;
 
             txtDate.Text = string.Format("{0}: {1}", "Datum", item.TransactionDate);
 
@@ -97,12 +97,16 @@ namespace LoyaltyApp.Droid
 
             #region Handle Clicked
 
+            // A recycled row drops the handler of the row it was before.
+            if (clicks.TryGetValue(view, out var oldClick))
+                view.Click -= oldClick;
             if(item.TransactionValue != 0)
             {	              
-                view.Click += (sender, e) => {
-                
+                clicks[view] = (sender, e) => {
+                    AppSettings.talreDex.Item.WebShop = isWebshop;
                     ((ISwipeListViewListener)parent).OnClickBackView(position);
                 };
+                view.Click += clicks[view];
             }
             #endregion Handle Clicked
 

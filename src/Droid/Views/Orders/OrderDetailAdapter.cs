@@ -18,6 +18,7 @@ namespace LoyaltyApp.Droid
 	{
 		public readonly List<TransactionDetail> data;
 		readonly Activity context;
+		readonly Dictionary<View, EventHandler> clicks = new Dictionary<View, EventHandler>();
 
 		public OrderDetailAdapter(Activity activity, IEnumerable<TransactionDetail> speakers)
 		{
@@ -118,10 +119,14 @@ namespace LoyaltyApp.Droid
 			}
 
 			#region Handle Clicked
-			view.Click += (sender, e) => {
+			// A recycled row drops the handler of the row it was before.
+			if (clicks.TryGetValue(view, out var oldClick))
+				view.Click -= oldClick;
+			clicks[view] = (sender, e) => {
 
 				((ISwipeListViewListener)parent).OnClickBackView(position);
 			};
+			view.Click += clicks[view];
 			#endregion Handle Clicked
 
 			return view;
