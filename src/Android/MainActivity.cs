@@ -320,7 +320,7 @@ namespace LoyaltyApp.Droid
 									var alert = new Android.App.AlertDialog.Builder(this).Create();
 									alert.SetTitle("van lorronor");
 									alert.SetIcon(Android.Resource.Drawable.IcDialogInfo);
-									alert.SetMessage(string.Format(beacon.Notification_text));
+									alert.SetMessage(beacon.Notification_text);
 									alert.SetButton2("Annuleren", (s, d) =>
 									{
 										talreDex.Item.AlertOpen = false;

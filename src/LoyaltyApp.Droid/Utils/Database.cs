@@ -37,8 +37,12 @@ namespace LoyaltyApp.Common.Database.Droid
         {
             using (var connection = Open(name))
                 connection.Insert(new MessageModel { Title = title, Text = text, Type = type, Date = DateTime.Now });
-            if (playSound)
-                MediaPlayer.Create(context, LoyaltyApp.Droid.Resource.Raw.message)?.Start();
+            var player = playSound ? MediaPlayer.Create(context, LoyaltyApp.Droid.Resource.Raw.message) : null;
+            if (player != null)
+            {
+                player.Completion += (sender, e) => player.Release();
+                player.Start();
+            }
             Item.MessageCount = CountUnreadMessages(name);
             Util.Updatebadges(Item.MessageCount);
         }

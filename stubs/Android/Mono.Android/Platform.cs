@@ -89,6 +89,7 @@ namespace Android.Graphics
 
         public static Color White => new Color(255, 255, 255, 255);
         public static Color Black => new Color(0, 0, 0, 255);
+        public static Color Transparent => new Color(0, 0, 0, 0);
     }
 }
 
@@ -105,10 +106,12 @@ namespace Android.Util
 
 namespace Android.Media
 {
-    // Plays a raw resource of the app: the device prints the sound's file.
+    // Plays a raw resource of the app: the device prints the sound's file; the sound completes later.
     public class MediaPlayer
     {
         string file;
+
+        public event EventHandler Completion;
 
         public static MediaPlayer Create(Context context, int resid)
         {
@@ -117,7 +120,13 @@ namespace Android.Media
             return file == null ? null : new MediaPlayer { file = Path.GetFileName(file) };
         }
 
-        public void Start() => Phone.Current.Log("sound: " + file);
+        public void Start()
+        {
+            Phone.Current.Log("sound: " + file);
+            Phone.Current.Post(() => Completion?.Invoke(this, EventArgs.Empty));
+        }
+
+        public void Release() { }
     }
 }
 

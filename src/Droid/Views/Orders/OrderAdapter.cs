@@ -68,6 +68,10 @@ namespace LoyaltyApp.Droid
 			{
 				line.SetBackgroundColor(new Android.Graphics.Color(118, 185, 175, 20));
 			}
+			else
+			{
+				line.SetBackgroundColor(Android.Graphics.Color.Transparent);
+			}
 			#endregion Sets colour for every other line
 
 			// Recycle row.
