@@ -71,6 +71,7 @@ namespace RadiusNetworks.IBeaconAndroid
                 return;
             // Distance in metres from the signal, for a beacon sending -59 dBm at one metre.
             var beacon = new IBeacon { Major = major, Minor = minor, Rssi = rssi, Proximity = proximity, Accuracy = Math.Pow(10, (-59 - rssi) / 20.0) };
+            // LongRunning gives it a thread of its own: Wait could otherwise run it inline on the UI thread.
             Task.Factory.StartNew(() =>
             {
                 foreach (var region in monitored.ToArray())
