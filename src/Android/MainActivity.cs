@@ -84,12 +84,12 @@ namespace LoyaltyApp.Droid
 
 	    private void SetUserInterface()
 	    {
-			barcodeLayout = FindViewById<LinearLayout>(2131427394);
+			barcodeLayout = FindViewById<LinearLayout>(Resource.Id.barcodeLayout);
 			barcodeLayout.AddView(Barcode.CreateBarCode(this));
 
 			rightTray.Visibility = ViewStates.Gone;
 
-			WebView = FindViewById<WebView>(2131427391);
+			WebView = FindViewById<WebView>(Resource.Id.webView);
 			WebView.Settings.JavaScriptEnabled = true;
 			WebView.Settings.DefaultTextEncodingName = "UTF-8";
 			WebView.Settings.CacheMode = CacheModes.LoadDefault;
@@ -111,18 +111,18 @@ namespace LoyaltyApp.Droid
 			Window.RequestFeature(WindowFeatures.NoTitle);
 			Common.Database.Droid.Database.CreateDatabase(false, "westenmessages.db");
 
-			SetContentView(2130903044);
+			SetContentView(Resource.Layout.Main);
 
-			rightTray = FindViewById<UIActionTray>(2131427392);
+			rightTray = FindViewById<UIActionTray>(Resource.Id.trayRight);
 			rightTray.appearance.background = Android.Graphics.Color.White;
 			rightTray.orientation = UIActionTrayOrientation.Right;
 
 			var fragment = new BottomFragment();
 			var transaction = FragmentManager.BeginTransaction();
-			transaction.Replace(2131427370, fragment);
+			transaction.Replace(Resource.Id.contentLayout, fragment);
 			transaction.Commit();
 
-			bottomTray = FindViewById<UIActionTray>(2131427393);
+			bottomTray = FindViewById<UIActionTray>(Resource.Id.trayBottom);
 			bottomTray.trayType = UIActionTrayType.Action;
 			bottomTray.appearance.background = Android.Graphics.Color.White;
 			bottomTray.appearance.border = Android.Graphics.Color.Black;
@@ -132,7 +132,7 @@ namespace LoyaltyApp.Droid
 
 			var menuFragment = new MenuFragment();
 			var systemtransaction = FragmentManager.BeginTransaction();
-			systemtransaction.Add(2131427392, menuFragment);
+			systemtransaction.Add(Resource.Id.trayRight, menuFragment);
 			systemtransaction.Commit();
 
 			var metrics = Resources.DisplayMetrics;
@@ -150,10 +150,10 @@ namespace LoyaltyApp.Droid
 			{
 				MobileBarcodeScanner.Initialize(Application);
 
-				btnMenu = FindViewById<ImageButton>(2131427390);
+				btnMenu = FindViewById<ImageButton>(Resource.Id.btnMenu);
 				btnMenu.Click += btnMenuClicked;
 
-				btnCard = FindViewById<ImageButton>(2131427389);
+				btnCard = FindViewById<ImageButton>(Resource.Id.btnCard);
 				btnCard.Click += btnCardClicked;
 
 				SetUserInterface();
@@ -195,7 +195,7 @@ namespace LoyaltyApp.Droid
 			_paused = false;
 			talreDex.Item.CurrentActivity = this;
 
-			var badge = FindViewById<TextView>(2131427357);
+			var badge = FindViewById<TextView>(Resource.Id.BadgeText);
 
 			if (badge != null)
 			{
