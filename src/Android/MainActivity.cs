@@ -64,7 +64,7 @@ namespace LoyaltyApp.Droid
 
 		// Notification
 		const string UUID = "A4A4279F-091E-4DC7-BD3E-78DD4A0C766D";
-		const string monkeyId = "talredex";
+		const string regionId = "talredex";
 		bool _paused;
 
 		IBeaconManager _iBeaconManager;
@@ -78,8 +78,8 @@ namespace LoyaltyApp.Droid
 			_iBeaconManager = IBeaconManager.GetInstanceForApplication(this);
 			_monitorNotifier = new MonitorNotifier();
 			_rangeNotifier = new RangeNotifier();
-			_monitoringRegion = new Region(monkeyId, UUID, null, null);
-			_rangingRegion = new Region(monkeyId, UUID, null, null);
+			_monitoringRegion = new Region(regionId, UUID, null, null);
+			_rangingRegion = new Region(regionId, UUID, null, null);
 		}
 
 	    private void SetUserInterface()
@@ -93,7 +93,7 @@ namespace LoyaltyApp.Droid
 			WebView.Settings.JavaScriptEnabled = true;
 			WebView.Settings.DefaultTextEncodingName = "UTF-8";
 			WebView.Settings.CacheMode = CacheModes.LoadDefault;
-			LoadWebPage2(WebView, "https://portal.example/home?id=1");
+			LoadWebPage(WebView, "https://portal.example/home?id=1");
 			WebView.SetWebViewClient(new HelloWebViewClient());
 		}
 
@@ -136,7 +136,7 @@ namespace LoyaltyApp.Droid
 			systemtransaction.Commit();
 
 			var metrics = Resources.DisplayMetrics;
-			bottomTray.TopMargin = (int)((talreDex.Item.HeighthInDp - 200) * metrics.Density);
+			bottomTray.TopMargin = (int)((talreDex.Item.HeightInDp - 200) * metrics.Density);
 
 			bottomTray.Visibility = ViewStates.Invisible;
 
@@ -241,25 +241,25 @@ namespace LoyaltyApp.Droid
 
 
 
-					int iBeenBeaconDistence = 0;
+					int beaconDistance = 0;
 
 					switch (beacon.Proximity)
 					{
 						case ProximityType.Immediate:
-							iBeenBeaconDistence = 1;
+							beaconDistance = 1;
 							break;
 						case ProximityType.Near:
-							iBeenBeaconDistence = 2;
+							beaconDistance = 2;
 							break;
 						case ProximityType.Far:
-							iBeenBeaconDistence = 3;
+							beaconDistance = 3;
 							break;
 						default:
 							break;
 					}
 
-					if (iBeenBeaconDistence > 0 && talreDex.Item.UserLoggedIn)
-						BeaconAction(beacon.Major.ToString(), beacon.Minor.ToString(), iBeenBeaconDistence, beacon.Rssi, beacon.Accuracy);
+					if (beaconDistance > 0 && talreDex.Item.UserLoggedIn)
+						BeaconAction(beacon.Major.ToString(), beacon.Minor.ToString(), beaconDistance, beacon.Rssi, beacon.Accuracy);
 				}
 			}
 
@@ -455,7 +455,7 @@ namespace LoyaltyApp.Droid
 			StartActivity(newIntent);
 		}
 
-		private void LoadWebPage2(WebView view, string url)
+		private void LoadWebPage(WebView view, string url)
 		{
 			Progress = ProgressDialog.Show (this, "", "Bezig met laden...", true);
 			view.LoadUrl(url);

@@ -54,7 +54,7 @@ namespace LoyaltyApp.Droid
             SetContentView(Resource.Layout.Login);
             DisplayMetrics displayMetrics = Resources.DisplayMetrics;
             AppSettings.talreDex.Item.WidthInDp = Droid.Utils.Screen.ConvertPixelsToDp(displayMetrics.WidthPixels, Resources.DisplayMetrics.Density);
-            AppSettings.talreDex.Item.HeighthInDp = Droid.Utils.Screen.ConvertPixelsToDp(displayMetrics.HeightPixels, Resources.DisplayMetrics.Density);
+            AppSettings.talreDex.Item.HeightInDp = Droid.Utils.Screen.ConvertPixelsToDp(displayMetrics.HeightPixels, Resources.DisplayMetrics.Density);
 
             var btnLogin = FindViewById<Button>(Resource.Id.btnLogin);
             var btnIntro = FindViewById<Button>(Resource.Id.btnIntro);

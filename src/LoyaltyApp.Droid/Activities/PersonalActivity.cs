@@ -73,8 +73,8 @@ namespace LoyaltyApp.Droid
                     alert.SetMessage(string.Format("Je sessie is verlopen \n om veiligheidsredenen moet je opnieuw inloggen."));
                     alert.SetButton("Sluiten", (s, d) =>
                                                {
-                                                   var activity2 = new Intent(this, typeof(LoginActivity));
-                                                   StartActivity(activity2);
+                                                   var intent = new Intent(this, typeof(LoginActivity));
+                                                   StartActivity(intent);
                                                });
 
                     alert.Show();
@@ -171,8 +171,8 @@ namespace LoyaltyApp.Droid
                 year.Text = birthDate.Year.ToString();
             }
 
-            var sManage01 = FindViewById<Button>(Resource.Id.btnApplyChanges);
-            sManage01.Click += SavePersonalSettings;
+            var btnApplyChanges = FindViewById<Button>(Resource.Id.btnApplyChanges);
+            btnApplyChanges.Click += SavePersonalSettings;
         }
         #endregion
 
@@ -308,8 +308,8 @@ namespace LoyaltyApp.Droid
                 alert.SetMessage(string.Format("Je sessie is verlopen \n om veiligheidsredenen moet je opnieuw inloggen."));
                 alert.SetButton("Sluiten", (s, d) =>
                                            {
-                                               var activity2 = new Intent(this, typeof(LoginActivity));
-                                               StartActivity(activity2);
+                                               var intent = new Intent(this, typeof(LoginActivity));
+                                               StartActivity(intent);
                                            });
 
                 alert.Show();
@@ -407,7 +407,7 @@ namespace LoyaltyApp.Droid
                 bottomTray.tabType = UIActionTrayTabType.Help;
 
                 DisplayMetrics metrics = Resources.DisplayMetrics;
-                bottomTray.TopMargin = (int)((AppSettings.talreDex.Item.HeighthInDp - 200) * metrics.Density);
+                bottomTray.TopMargin = (int)((AppSettings.talreDex.Item.HeightInDp - 200) * metrics.Density);
 
                 bottomTray.Visibility = ViewStates.Invisible;
 
@@ -447,8 +447,8 @@ namespace LoyaltyApp.Droid
 
 	    private void BtnChangePwdClicked(object sender, EventArgs e)
         {
-            var activity2 = new Intent(this, typeof(ChangePasswordActivity));
-            StartActivity(activity2);
+            var intent = new Intent(this, typeof(ChangePasswordActivity));
+            StartActivity(intent);
         }
 
         private void BtnMenuClicked(object sender, EventArgs e)

@@ -101,7 +101,7 @@ namespace LoyaltyApp.Droid
 				bottomTray.tabType = UIActionTrayTabType.MediumOvalSingleArrow;
 				DisplayMetrics metrics = this.Resources.DisplayMetrics;
 
-				bottomTray.TopMargin = (int)(((AppSettings.talreDex.Item.HeighthInDp - 200) * metrics.Density));
+				bottomTray.TopMargin = (int)(((AppSettings.talreDex.Item.HeightInDp - 200) * metrics.Density));
 
 				bottomTray.Visibility = (ViewStates)ViewStates.Invisible;
 

@@ -71,7 +71,7 @@ namespace LoyaltyApp.Droid
 				_bottomTray.tabType = UIActionTrayTabType.MediumOvalSingleArrow;
 				DisplayMetrics metrics = this.Resources.DisplayMetrics;
 
-				_bottomTray.TopMargin = (int)(((AppSettings.talreDex.Item.HeighthInDp - 200) * metrics.Density));
+				_bottomTray.TopMargin = (int)(((AppSettings.talreDex.Item.HeightInDp - 200) * metrics.Density));
 
 				_bottomTray.Visibility = (ViewStates)ViewStates.Invisible;
 				
@@ -104,7 +104,7 @@ namespace LoyaltyApp.Droid
 			WebView.Settings.DefaultTextEncodingName = "UTF-8";
 			WebView.CanGoBackOrForward(0);
 			WebView.Settings.CacheMode = CacheModes.Default;
-			LoadWebPage2(WebView, "https://content.portal.example/home?id=2");
+			LoadWebPage(WebView, "https://content.portal.example/home?id=2");
 			WebView.SetWebViewClient(new HelloWebViewClient());
 
 			// Insert Menu Fragment
@@ -145,7 +145,7 @@ namespace LoyaltyApp.Droid
 			_bottomTray.Visibility = (_bottomTray.Visibility == ViewStates.Visible) ? ViewStates.Gone : ViewStates.Visible;
 		}
 
-		private void LoadWebPage2(WebView view, string url)
+		private void LoadWebPage(WebView view, string url)
 		{
 			Progress = ProgressDialog.Show(this, "", "Bezig met laden...", true);
 			

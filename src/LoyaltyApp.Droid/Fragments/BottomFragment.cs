@@ -89,8 +89,8 @@ namespace LoyaltyApp.Droid.Fragments
 
 		void HelpClicked(object sender, EventArgs e)
 		{
-			var messageTrackandTraceIntent = new Intent(Activity,typeof(PopupActivity));
-			StartActivity(messageTrackandTraceIntent);
+			var intent = new Intent(Activity,typeof(PopupActivity));
+			StartActivity(intent);
 			Activity.OverridePendingTransition(Android.Resource.Animation.SlideInLeft, Android.Resource.Animation.SlideOutRight);
 		}
 
@@ -98,13 +98,13 @@ namespace LoyaltyApp.Droid.Fragments
 		{
 			if (Activity.Class.SimpleName.ToLower() != "messageactivity")
 			{
-				var messageTrackandTraceIntent = new Intent(Activity, typeof(MessageActivity));
-				StartActivity(messageTrackandTraceIntent);
+				var intent = new Intent(Activity, typeof(MessageActivity));
+				StartActivity(intent);
 				Activity.OverridePendingTransition(Android.Resource.Animation.FadeIn, Android.Resource.Animation.FadeOut);
 			}
 		}
 
-		async void HandleScanResult(Result result,View x)
+		async void HandleScanResult(Result result, View view)
 		{
 
 			var msg = "";
@@ -128,7 +128,7 @@ namespace LoyaltyApp.Droid.Fragments
             
 
 
-            var builder = new AlertDialog.Builder(x.Context).Create();
+            var builder = new AlertDialog.Builder(view.Context).Create();
             builder.SetTitle("van westen");
 			builder.SetIcon(Android.Resource.Drawable.IcDialogInfo);
 			builder.SetMessage(msg);

@@ -11,14 +11,14 @@ namespace LoyaltyApp.Droid.Utils
 {
 	public static class Barcode
 	{
-		public static SfBarcode CreateBarCode(Context op)
+		public static SfBarcode CreateBarCode(Context context)
 		{
-			var barcode = new SfBarcode(op) { Text = AppSettings.talreDex.Item.CustomerId };
+			var barcode = new SfBarcode(context) { Text = AppSettings.talreDex.Item.CustomerId };
 			barcode.Symbology = BarcodeSymbolType.Code39;
             barcode.TextSize = 25;
             
 
-            var code39 = new Code39Settings {NarrowBarWidth = 3,BarHeight = (AppSettings.talreDex.Item.HeighthInDp)/5 };
+            var code39 = new Code39Settings {NarrowBarWidth = 3,BarHeight = (AppSettings.talreDex.Item.HeightInDp)/5 };
 			barcode.SymbologySettings = code39;
 
 			return barcode;

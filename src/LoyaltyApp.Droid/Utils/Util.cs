@@ -42,18 +42,18 @@ namespace LoyaltyApp.Droid.Utils
 
 		public static void Updatebadges(int count)
 		{
-		    var _badge = AppSettings.talreDex.Item.CurrentActivity?.FindViewById<TextView>(Resource.Id.BadgeText);
-			if (_badge != null)
+		    var badge = AppSettings.talreDex.Item.CurrentActivity?.FindViewById<TextView>(Resource.Id.BadgeText);
+			if (badge != null)
 			{
 				if (count > 0)
 				{
-					_badge.Visibility = ViewStates.Visible;
-					_badge.Text = string.Format("{0}", count);
+					badge.Visibility = ViewStates.Visible;
+					badge.Text = string.Format("{0}", count);
 				}
 				else
 				{
-					_badge.Visibility = ViewStates.Invisible;
-					_badge.Text = "";
+					badge.Visibility = ViewStates.Invisible;
+					badge.Text = "";
 				}
 			}
 		}

@@ -90,7 +90,7 @@ namespace LoyaltyApp.Droid
             bottomTray.tabType = UIActionTrayTabType.FolderNotch;
 
             Android.Util.DisplayMetrics metrics = this.Resources.DisplayMetrics;
-            bottomTray.TopMargin = (int)(((((float)AppSettings.talreDex.Item.HeighthInDp) - 200)) * metrics.Density);
+            bottomTray.TopMargin = (int)(((((float)AppSettings.talreDex.Item.HeightInDp) - 200)) * metrics.Density);
             bottomTray.Visibility = Android.Views.ViewStates.Invisible;
 
             MessageBadge = FindViewById<TextView>(Resource.Id.message_badge);

@@ -18,9 +18,9 @@ namespace LoyaltyApp.Droid
 		readonly Activity context;
 		readonly Dictionary<View, EventHandler> clicks = new Dictionary<View, EventHandler>();
 
-		public OrderAdapter(Activity activity, IEnumerable<Transaction> speakers)
+		public OrderAdapter(Activity activity, IEnumerable<Transaction> transactions)
 		{
-			data = speakers.ToList();
+			data = transactions.ToList();
 			context = activity;
 		}
 
@@ -122,10 +122,10 @@ namespace LoyaltyApp.Droid
 	#region Order Detail
 	public class OrderDetail
 	{
-        public static IEnumerable<TransactionDetail> GetTransactionDetailData(String transaActionId, bool web)
+        public static IEnumerable<TransactionDetail> GetTransactionDetailData(String transactionId, bool web)
         {
             
-            return Common.Webservice.GetTransactionDetail(transaActionId,web);
+            return Common.Webservice.GetTransactionDetail(transactionId,web);
         }
 
     }

@@ -20,9 +20,9 @@ namespace LoyaltyApp.Droid
 		readonly Activity context;
 		readonly Dictionary<View, EventHandler> clicks = new Dictionary<View, EventHandler>();
 
-		public OrderDetailAdapter(Activity activity, IEnumerable<TransactionDetail> speakers)
+		public OrderDetailAdapter(Activity activity, IEnumerable<TransactionDetail> details)
 		{
-			data = speakers.ToList();
+			data = details.ToList();
 			context = activity;
 		}
 
@@ -101,8 +101,8 @@ namespace LoyaltyApp.Droid
             }
                       
 
-            var untiprice = item.UntiPrice / 100;
-            txtPrijs.Text = string.Format("{0}: {1}", "Bedrag", untiprice.ToString("C", CultureInfo.CreateSpecificCulture("nl-NL")));
+            var unitPrice = item.UntiPrice / 100;
+            txtPrijs.Text = string.Format("{0}: {1}", "Bedrag", unitPrice.ToString("C", CultureInfo.CreateSpecificCulture("nl-NL")));
 			      
 			if (!string.IsNullOrEmpty(item.DiscountPriceStr) && item.DiscountPriceStr != "0")
 			{

@@ -69,14 +69,14 @@ namespace LoyaltyApp.AppSettings.talreDex
         public static string MinorIdTest { get; set; }
         public static string AddressId { get; set; }
         public static float WidthInDp { get; set; }
-        public static float HeighthInDp { get; set; }
+        public static float HeightInDp { get; set; }
         public static string SelectedTransactionId { get; set; }
         public static TextView Itemvw { get; set; }
         public static Context Appcontext { get; set; }
         public static SwipeListView GlobalswipeListView { get; set; }
         public static SwipeListView GlobalDetailswipeListView { get; set; }
         public static Activity MessageContext { get; set; }
-        public static DogsAdapter GlobalDogsAapter { get; set; }
+        public static DogsAdapter GlobalDogsAdapter { get; set; }
         public static OrderAdapter GlobalOrderAdapter { get; set; }
         public static OrderDetailAdapter GlobalOrderDetailAdapter { get; set; }
         public static TextView MainBadge { get; set; }
