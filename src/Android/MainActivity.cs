@@ -357,7 +357,7 @@ namespace LoyaltyApp.Droid
 				{
 					if (beacon.fault_code == 401)
 					{
-						LoyaltyApp.AppSettings.talreDex.Item.UserLoggedIn = false;
+						talreDex.Item.UserLoggedIn = false;
 						
 						RunOnUiThread(delegate ()
 						{

@@ -63,13 +63,13 @@ namespace LoyaltyApp.Droid
             var vgVersion = FindViewById<LinearLayout>(Resource.Id.gdVersion);
             _btnInlogCode = FindViewById<Button>(Resource.Id.btnInlogCode);
             _cbPassword = FindViewById<CheckBox>(Resource.Id.checkBoxPassword);
-            FindViewById<TextView>(Resource.Id.txtVersion).Text = "2.4.0";
+            FindViewById<TextView>(Resource.Id.txtVersion).Text = AppSettings.talreDex.Item.Version;
 
-            _cbPassword.Checked = LoyaltyApp.Droid.Utils.Settings.RetrieveSettingBool(this, string.Format("{0}cbpwd", "cbPassword"));
+            _cbPassword.Checked = LoyaltyApp.Droid.Utils.Settings.RetrieveSettingBool(this, "cbPasswordcbpwd");
 
             if (_cbPassword.Checked)
             {
-                LoyaltyApp.Droid.Utils.Settings.SaveSettingBool(this, string.Format("{0}cbpwd", "cbPassword"), true);
+                LoyaltyApp.Droid.Utils.Settings.SaveSettingBool(this, "cbPasswordcbpwd", true);
                 _password.Text = LoyaltyApp.Droid.Utils.Settings.RetrieveSettingString(this, "pwd");
             }
             else

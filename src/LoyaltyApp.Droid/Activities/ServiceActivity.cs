@@ -101,9 +101,9 @@ namespace LoyaltyApp.Droid
 				bottomTray.tabType = UIActionTrayTabType.MediumOvalSingleArrow;
 				DisplayMetrics metrics = this.Resources.DisplayMetrics;
 
-				bottomTray.TopMargin = (int)(((AppSettings.talreDex.Item.HeightInDp - 200) * metrics.Density));
+				bottomTray.TopMargin = (int)((AppSettings.talreDex.Item.HeightInDp - 200) * metrics.Density);
 
-				bottomTray.Visibility = (ViewStates)ViewStates.Invisible;
+				bottomTray.Visibility = ViewStates.Invisible;
 
 				//setting UI
 				SetUserInterface();

@@ -71,9 +71,9 @@ namespace LoyaltyApp.Droid
 				_bottomTray.tabType = UIActionTrayTabType.MediumOvalSingleArrow;
 				DisplayMetrics metrics = this.Resources.DisplayMetrics;
 
-				_bottomTray.TopMargin = (int)(((AppSettings.talreDex.Item.HeightInDp - 200) * metrics.Density));
+				_bottomTray.TopMargin = (int)((AppSettings.talreDex.Item.HeightInDp - 200) * metrics.Density);
 
-				_bottomTray.Visibility = (ViewStates)ViewStates.Invisible;
+				_bottomTray.Visibility = ViewStates.Invisible;
 				
 				//setting UI 
 				SetUserInterface();

@@ -18,7 +18,7 @@ namespace LoyaltyApp.Droid.Utils
             barcode.TextSize = 25;
             
 
-            var code39 = new Code39Settings {NarrowBarWidth = 3,BarHeight = (AppSettings.talreDex.Item.HeightInDp)/5 };
+            var code39 = new Code39Settings {NarrowBarWidth = 3,BarHeight = AppSettings.talreDex.Item.HeightInDp/5 };
 			barcode.SymbologySettings = code39;
 
 			return barcode;

@@ -37,15 +37,12 @@ namespace LoyaltyApp.Droid.Utils
 
         public static bool RetrieveSettingBool(Context package, string variable)
         {
-            bool returnValue = PreferenceManager.GetDefaultSharedPreferences(package).GetBoolean(variable, false);
-            return returnValue;
+            return PreferenceManager.GetDefaultSharedPreferences(package).GetBoolean(variable, false);
         }
 
         public static string RetrieveSettingString(Context package, string variable)
         {
-            string returnValue = string.Empty;
-            returnValue = PreferenceManager.GetDefaultSharedPreferences(package).GetString(variable, returnValue);
-            return returnValue;
+            return PreferenceManager.GetDefaultSharedPreferences(package).GetString(variable, string.Empty);
         }
     }
 }

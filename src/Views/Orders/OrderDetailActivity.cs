@@ -56,7 +56,7 @@ namespace LoyaltyApp.Droid
                 
                 nonetwork.SetTitle("Geen internetverbinding");
 				nonetwork.SetIcon(Android.Resource.Drawable.IcDialogAlert);
-				nonetwork.SetMessage(string.Format("Er is geen verbinding met internet, zet a.u.b. je internet aan.", Array.Empty<object>()));
+				nonetwork.SetMessage("Er is geen verbinding met internet, zet a.u.b. je internet aan.");
 
 				nonetwork.SetButton("Ok", (s, d) => { });
 
@@ -90,7 +90,7 @@ namespace LoyaltyApp.Droid
             bottomTray.tabType = UIActionTrayTabType.FolderNotch;
 
             Android.Util.DisplayMetrics metrics = this.Resources.DisplayMetrics;
-            bottomTray.TopMargin = (int)(((((float)AppSettings.talreDex.Item.HeightInDp) - 200)) * metrics.Density);
+            bottomTray.TopMargin = (int)((AppSettings.talreDex.Item.HeightInDp - 200) * metrics.Density);
             bottomTray.Visibility = Android.Views.ViewStates.Invisible;
 
             MessageBadge = FindViewById<TextView>(Resource.Id.message_badge);
@@ -165,7 +165,7 @@ namespace LoyaltyApp.Droid
 
 				nonetwork.SetTitle("Geen internetverbinding");
 				nonetwork.SetIcon(Android.Resource.Drawable.IcDialogAlert);
-				nonetwork.SetMessage(string.Format("Er is geen verbinding met internet, zet a.u.b. je internet aan.", Array.Empty<object>()));
+				nonetwork.SetMessage("Er is geen verbinding met internet, zet a.u.b. je internet aan.");
 
 				nonetwork.SetButton("Ok", (s, d) => { });
 

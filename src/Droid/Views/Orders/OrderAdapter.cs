@@ -90,7 +90,7 @@ namespace LoyaltyApp.Droid
 
             txtType.Text = item.Cashier.ToLower().Contains("web") ? "Aankoop via webshop" : "Aankoop in winkel";
 
-            var isWebshop = item.Cashier.ToLower().Contains("web") ? true : false;
+            var isWebshop = item.Cashier.ToLower().Contains("web");
 
             txtDate.Text = string.Format("{0}: {1}", "Datum", item.TransactionDate);
 
